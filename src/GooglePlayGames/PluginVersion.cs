@@ -1,0 +1,19 @@
+namespace GooglePlayGames
+{
+    /// <summary>
+    /// Play games plugin version.
+    /// </summary>
+    public class PluginVersion
+    {
+        public const string VersionKeyCPP = "00911";
+        public const string VersionKeyU5 = "00915";
+        public const int VersionInt = 2336;
+        public const string VersionString = "0.9.20";
+        /// <summary>
+        /// VersionKey follows VersionString as padded digits: 0.9.20 gives 00920; keep both in
+        /// step.
+        /// </summary>
+        public const string VersionKey = "00920";
+        public const int MinGmsCoreVersionCode = 0;
+    }
+}
