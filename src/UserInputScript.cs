@@ -98,6 +98,7 @@ public class UserInputScript : MonoBehaviour
 		// Resetting timer starts the cooldown that FixedUpdate checks.
 		timer = 0;
 		JumpAudioSource.Play();
+		JumpAudio.JumpSFX = true;
 		Explosions.Play ();
 		// Integer Random.Range excludes the maximum, so every entry of Jumps is reachable.
 		int randomJump = Random.Range (0, Jumps.Length);
