@@ -16,7 +16,10 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
-		public static void Destroy (Object obj) { Host.destroying.Add ((GameObject)obj); }
+		public static void Destroy (Object obj)
+		{
+			if (obj is GameObject o) Host.destroying.Add (o);
+		}
 
 		public static void DontDestroyOnLoad (Object target) { ((GameObject)target).kept = true; }
 

@@ -127,6 +127,7 @@ public class JobTests : GameTest
 		Do ("hold Explode", "frames 20");
 		Assert.Equal (start + 90 * 0.02f * 20, pinata.position.z, 2);
 		Assert.Equal (cameraStart + 90 * 0.02f * 20, camera.position.z, 2);
+		Assert.Equal (pinata.position.z, Find ("Rig").transform.position.z);
 		Assert.Null (Get<Animator> ("Pinata").trigger);
 		Do ("frames 10");
 		Assert.StartsWith ("JumpTrig", Get<Animator> ("Pinata").trigger);
@@ -292,6 +293,8 @@ public class JobTests : GameTest
 		Assert.Equal (0.75f, Get<ScrollRect> ("Scroll").horizontalNormalizedPosition, 3);
 		Do ("press Star selectItem");
 		Assert.Equal (5, StoreScrolling.CurrentItem);
+		Do ("press Coming Soon selectItem", "swipe -100 0", "frames");
+		Assert.Equal (9, StoreScrolling.CurrentItem);
 		Find ("Scroll").transform.position = new Vector3 (5, 0, 0);
 		Do ("frames");
 		Assert.Equal (5, Find ("Merch").transform.position.x);

@@ -85,7 +85,9 @@ public class RuleTests : GameTest
 		Assert.Equal (spawnMin, Get<Spawner> ("Spawner").spawnMin);
 		Assert.Equal (spawnMax, Get<Spawner> ("Spawner").spawnMax);
 		Assert.Equal (Color.magenta, Get<Text> ("ScoreText").color);
-		Do ("hit Pinata Score1", "hit Pinata Obstacle1", "frames 3");
+		Do ("hit Pinata Score1", "hit Pinata Obstacle1", "frames 2");
+		Assert.Equal ("1", Get<Text> ("HighScore").text);
+		Do ("frames");
 		Assert.Equal (2, PlayerPrefs.GetInt (key, 0));
 		Assert.Equal (0, PlayerPrefs.GetInt ("HighScore", 0));
 		Assert.Equal ("2", Get<Text> ("HighScore").text);
