@@ -147,7 +147,9 @@ public static class Scenes
 			Make ("Activated", "Activated", item).AddComponent<Toggle> ();
 		}
 		var internet = Make ("InternetRequired");
-		internet.AddComponent<Text> ().color = new Color (1, 1, 1, 0);
+		var text = internet.AddComponent<Text> ();
+		text.text = "Internet required";
+		text.color = new Color (1, 1, 1, 0);
 		internet.AddComponent<InternetRequired> ();
 		Make ("Merch").AddComponent<MerchFollow> ().StoreMenu = scroll;
 		PauseAndAspect ();

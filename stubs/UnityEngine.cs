@@ -310,7 +310,7 @@ namespace UnityEngine
 
 	public enum KeyCode { Menu }
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Stationary, Ended, Canceled }
 
 	public struct Touch
 	{
