@@ -6,7 +6,7 @@ public class AudioKeeperScript : MonoBehaviour
 	// Use this for initialization
 	void Awake ()
 	{
-		otherRadios = GameObject.FindGameObjectWithTag ("Radio");
+		otherRadios = System.Array.Find (GameObject.FindGameObjectsWithTag ("Radio"), radio => radio != this.gameObject);
 		// One radio survives scene loads; a later tagged copy destroys itself on arrival.
 		if (otherRadios != null && otherRadios != this.gameObject)
 		{

@@ -23,7 +23,7 @@ public class PauseAndExitHandler : MonoBehaviour {
 	}
 	
 	void Update () {
-		if(Input.GetButton("Cancel")){
+		if(Input.GetButtonDown("Cancel")){
 			Back();
 		}
 
@@ -58,9 +58,9 @@ public class PauseAndExitHandler : MonoBehaviour {
 				grainAnim.speed = 1;
 			}
 			
+			AudioListener.pause = false;
 			if (PlayerPrefs.GetInt("Mute", 0) == 0) {
 			AudioListener.volume = 1;
-			AudioListener.pause = false;
 			}
 		}
 		
@@ -82,6 +82,9 @@ public class PauseAndExitHandler : MonoBehaviour {
 	void Back (){
 		if (Application.loadedLevel != 1)
 		{
+			if (pause) {
+				PauseFunction ();
+			}
 			Time.timeScale = 1;
 			Application.LoadLevel(1);
 		}

@@ -8,7 +8,7 @@ public class AspectHandler : MonoBehaviour {
 		AspectScreen.SetActive (false);
 	}
 	private GameObject AspectScreen;
-	private float windowAspect = (float)Screen.width / (float)Screen.height;
+	private float windowAspect;
 	private bool aspectPaused = false;
 
 	// Update is called once per frame

@@ -92,6 +92,11 @@ namespace UnityEngine
 				if (o.tag == tag && o.activeInHierarchy) return o;
 			return null;
 		}
+
+		public static GameObject[] FindGameObjectsWithTag (string tag)
+		{
+			return Host.objects.FindAll (o => o.tag == tag && o.activeInHierarchy).ToArray ();
+		}
 	}
 
 	public class Component : Object
@@ -327,6 +332,8 @@ namespace UnityEngine
 		public static int touchCount { get { return touches.Length; } }
 
 		public static bool GetButton (string buttonName) { return held.ContainsKey (buttonName); }
+
+		public static bool GetButtonDown (string buttonName) { return held.TryGetValue (buttonName, out int frame) && frame == Time.frameCount; }
 
 		public static bool GetKey (KeyCode key) { return held.ContainsKey (key.ToString ()); }
 

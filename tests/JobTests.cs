@@ -257,7 +257,13 @@ public class JobTests : GameTest
 		Assert.False (Shown ("Pause"));
 		Assert.Equal (1, AudioListener.volume);
 		Assert.False (AudioListener.pause);
-		Do ("release Submit", "hold Cancel", "frames");
+		// Leaving a paused level brings the sound back, and a held Cancel does not quit the title too.
+		Do ("release Submit", "load DayNeighborhood", "frames", "hold Menu", "frames", "release Menu", "hold Cancel", "frames", "frames");
+		Assert.Equal (1, Application.loadedLevel);
+		Assert.False (Host.quit);
+		Assert.Equal (1, AudioListener.volume);
+		Assert.False (AudioListener.pause);
+		Do ("release Cancel", "hold Cancel", "frames");
 		Assert.True (Host.quit);
 	}
 

@@ -124,6 +124,7 @@ public class RuleTests : GameTest
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (1, Get<Animator> ("Grain").speed);
 		Assert.Equal (0, AudioListener.volume);
+		Assert.False (AudioListener.pause);
 		Do ("release Menu", "hold Cancel", "frames");
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.False (Host.quit);
