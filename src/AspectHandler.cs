@@ -13,7 +13,7 @@ public class AspectHandler : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		windowAspect = (float)Screen.width / (float)Screen.height;
+		windowAspect = (float)Screen.width / Screen.height;
 
 		// Portrait screens such as 9:16 (0.56) pause; 5:4 (1.25) and 16:9 (1.78) play.
 		if ((windowAspect) < 1.25) {

@@ -8,7 +8,7 @@ public class AudioKeeperScript : MonoBehaviour
 	{
 		otherRadios = System.Array.Find (GameObject.FindGameObjectsWithTag ("Radio"), radio => radio != this.gameObject);
 		// One radio survives scene loads; a later tagged copy destroys itself on arrival.
-		if (otherRadios != null && otherRadios != this.gameObject)
+		if (otherRadios != null)
 		{
 			Destroy (this.gameObject);
 		}

@@ -5,13 +5,11 @@ public class BWTextureChanger : MonoBehaviour
 		public Material Obstacles;
 		public Texture BW;
 		public Texture Colored;
-		private string loadedLevel;
 
 		// Use this for initialization
 		void Start ()
 		{
-				loadedLevel = Application.loadedLevelName;
-				if (loadedLevel == "BWNeighborhood") {
+				if (Application.loadedLevelName == "BWNeighborhood") {
 						// This changes the shared material asset, so every obstacle using it
 						// switches together.
 						Obstacles.mainTexture = BW;

@@ -6,7 +6,6 @@ public class EnemyChase : MonoBehaviour {
 	
 	GameObject pinata;
 	UserInputScript inputScript;
-	float enemySpeedVar;
 	
 	bool isAttacking;
 	
@@ -17,8 +16,7 @@ public class EnemyChase : MonoBehaviour {
 		pinata = GameObject.FindGameObjectWithTag("Player");
 		inputScript = pinata.GetComponent<UserInputScript>();
 		
-		enemySpeedVar = inputScript.MovementSpeed;
-		enemySpeed = enemySpeedVar / 200.0f;
+		enemySpeed = inputScript.MovementSpeed / 200.0f;
 		
 		if (transform.position.x > 0.0f) {
 			

@@ -18,7 +18,6 @@ public class ItemScripts : MonoBehaviour {
 	Text unlockText;
 	Text ProductName;
 	Text PurchaseSet;
-	GameObject ProductNameGO;
 	Toggle Activated;
 	GameObject ActivatedToggle;
 	GameObject ProgressionDisabled;
@@ -96,8 +95,7 @@ public class ItemScripts : MonoBehaviour {
 			
 			if (item.gameObject.tag == ("ProductName")) {
 				
-					ProductNameGO = item.gameObject;
-					ProductName = ProductNameGO.GetComponent<Text>();
+					ProductName = item.gameObject.GetComponent<Text>();
 					ProductName.text = ItemName;
 				
 				if (locked == true) {
