@@ -39,8 +39,8 @@ public abstract class GameTest : IDisposable
 	}
 }
 
-// One test a job of shared/JOBS.md.
-public class JobTests : GameTest
+// One test for each thing the game does.
+public class FeatureTests : GameTest
 {
 	[Fact]
 	public void Start_applies_quality_mute_console_and_signs_in_again ()
